@@ -67,6 +67,16 @@ namespace UnityEngine {
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 
+		// The first object shown in the hierarchy with this name, or null.
+		public static GameObject Find (string name) {
+			foreach(GameObject g in all){
+				if(g.name == name && g.activeInHierarchy){
+					return g;
+				}
+			}
+			return null;
+		}
+
 		public void SetActive (bool value) {
 			active = value;
 		}
