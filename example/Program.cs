@@ -224,7 +224,7 @@ public static class Program {
 		return s + "; sound " + (AudioListener.volume > 0 ? "on" : "off");
 	}
 
-	static void Main () {
+	public static void Main () {
 		Load();
 		System.Console.WriteLine(Screen());
 		string line;
