@@ -12,12 +12,12 @@ public class GameTests {
 	static gameController game { get { return GameObject.Find("Pause").GetComponent<gameController>(); } }
 
 	static void Level () {
-		PlayerPrefs.DeleteKey("highScore");
 		Level(-1);
 	}
 
 	static void Level (float best) {
 		PlayerPrefs.DeleteKey("sound");
+		PlayerPrefs.DeleteKey("highScore");
 		if(best >= 0){
 			PlayerPrefs.SetFloat("highScore", best);
 		}
