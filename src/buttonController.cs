@@ -33,7 +33,7 @@ public class buttonController : MonoBehaviour {
 			// The sound button needs four sprites: 0 and 1 for on, 2 and 3 for off, idle and
 			// pressed.
 			if(buttonType==3){
-					if(gameController.sound==true){
+					if((menu ? sound : gameController.sound)==true){
 						if(sprtRender!=buttons[1]){
 							sprtRender.sprite = buttons[1];
 						}
@@ -83,6 +83,7 @@ public class buttonController : MonoBehaviour {
 					triggered=false;
 					if(menu){
 						sound= !sound;
+						AudioListener.volume = sound ? 1f : 0f;
 					}else{
 						gameController.sound = !gameController.sound;
 					}

@@ -173,7 +173,7 @@ public class gameController : MonoBehaviour {
 						// Ten digit slots fit any score below 10 billion. Larger scores fall
 						// through to the all-nines display below.
 						if(charController.currentScore<10000000000f){//displaying only if its less than 10 billion
-							finalScore = charController.currentScore.ToString();
+							finalScore = charController.currentScore.ToString("F0");
 							// Digits are centred with a 0.14 spacing: digit i of n sits at (i -
 							// (n-1)/2) * 0.14. Three digits give -0.14, 0, 0.14, and ten give
 							// -0.63 to 0.63. Digit d uses spriteNums[d+10].
@@ -401,7 +401,7 @@ public class gameController : MonoBehaviour {
 				// Same layout as the final score, using slots 10-19 and spriteNums[d+10]. For
 				// example, a best score of 42 puts a 4 at -0.07 and a 2 at 0.07.
 				if(highScore<10000000000f){//displaying only if its less than 10 billion
-					finalScore = highScore.ToString();
+					finalScore = highScore.ToString("F0");
 					// One digit: the slot keeps its existing position, as with the final score.
 					if(finalScore.Length==1){
 						scoreNums[10].SetActive(true);
@@ -640,10 +640,10 @@ public class gameController : MonoBehaviour {
 			// drop in charController's score leaves the last value on screen.
 			if(currentScore<charController.currentScore&&!charController.dead&&!paused){
 				currentScore = charController.currentScore;
-				if(highScore<10000000000f){//displaying only if its less than 10 billion
+				if(currentScore<10000000000f){//displaying only if its less than 10 billion
 					// Same centred layout as the panels above, using slots 0-9 and spriteNums[d].
 					// For example, 105 gives 1 at -0.14, 0 at 0 and 5 at 0.14.
-					finalScore = currentScore.ToString();
+					finalScore = currentScore.ToString("F0");
 					if(finalScore.Length==1){
 						// One digit: the slot keeps its existing position.
 						scoreNums[0].SetActive(true);

@@ -61,6 +61,7 @@ public class GameTests {
 		Program.Click("Sound");
 		Assert.Equal("on", GameObject.Find("Sound").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(1, PlayerPrefs.GetInt("sound", 0));
+		Assert.Equal(1, AudioListener.volume);
 		Program.Load();
 		Assert.Equal(1, AudioListener.volume);
 	}
